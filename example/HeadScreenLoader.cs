@@ -1,7 +1,6 @@
 // The start: does Unity's part for the head screen and no more. It builds the scene's objects, calls
 // Awake as Unity does when the scene loads, and clicks the buttons named on the command line.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
