@@ -173,16 +173,16 @@ public class HeadManager : MonoBehaviour {
 	public void OnFaceSelection(int index){
 		modelFaceRef.sprite = facesRef [index - 1];
 		Constants.FACE_INDEX = index;
-		int deafultIndex = 0;
+		int defaultIndex = 0;
 		if (Constants.FACE_INDEX == 1) {
-			deafultIndex = 0;
+			defaultIndex = 0;
 		} else if (Constants.FACE_INDEX == 2) {
-			deafultIndex = 4;
+			defaultIndex = 4;
 		} else {
-			deafultIndex = 8;
+			defaultIndex = 8;
 		} 
 		// Uses the second sprite of the face's block, so face 3 shows allEyesRef[9].
-		modelEyesRef.sprite = allEyesRef [deafultIndex + 1];
+		modelEyesRef.sprite = allEyesRef [defaultIndex + 1];
 
 		SoundManager.GetInstance ().PlayItemSelectionMusic ();
 	}
